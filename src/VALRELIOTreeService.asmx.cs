@@ -3,12 +3,10 @@ using System.Web;
 using System.Web.Services;
 
 using VALRELIO.Services.Common.Services;
-using VALRELIO.Services.Common.Entities;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.DataObject.Entity;
 using System.Collections.Generic;
 using System.Linq;
-using VALRELIO.Runtime.Biz.Query;
 
 namespace VALRELIO.Services.Common.WebSite
 {
