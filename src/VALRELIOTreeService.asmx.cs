@@ -52,11 +52,9 @@ namespace VALRELIO.Services.Common.WebSite
             IModuleTreeService mtreeService = ServiceFactory.GetService<IModuleTreeService>();
             IList<ModuleTree> treeList = mtreeService.QueryModulTree(fullCode, tag);
             IList<ModelTree> modules = new List<ModelTree>();
-            ModelTree module = null;
             foreach (ModuleTree tree in treeList)
             {
-                module = MetadataTree2WebServiceTree(tree);
-                modules.Add(module);
+                modules.Add(MetadataTree2WebServiceTree(tree));
             }
             // When the query finds nothing, the caller gets an empty array, not null.
             return modules.ToArray<ModelTree>();
@@ -69,11 +67,9 @@ namespace VALRELIO.Services.Common.WebSite
             IModuleTreeService mtreeService = ServiceFactory.GetService<IModuleTreeService>();
             IList<ModuleTree> treeList = mtreeService.QueryModuleTreeFromRoot(-1,null,tag);
             IList<ModelTree> modules = new List<ModelTree>();
-            ModelTree module = null;
             foreach (ModuleTree tree in treeList)
             {
-                module = MetadataTree2WebServiceTree(tree);
-                modules.Add(module);
+                modules.Add(MetadataTree2WebServiceTree(tree));
             }
             return modules.ToArray<ModelTree>();
         }
